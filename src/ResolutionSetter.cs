@@ -1,0 +1,65 @@
+using UnityEngine;
+
+public class ResolutionSetter : MonoBehaviour
+{
+	private Vector2 size;
+
+	public int resulotion;
+
+	public int quality;
+
+	private void Start()
+	{
+		// The starting size is kept so each choice scales from it rather than from an already
+		// reduced size.
+		size.x = Screen.width;
+		size.y = Screen.height;
+		// A missing key reads as 0, the lowest option.
+		resulotion = PlayerPrefs.GetInt("Resolution");
+		SetResolution();
+		quality = PlayerPrefs.GetInt("Quality");
+		SetQuality();
+	}
+
+	public void ChangeResolution(int i)
+	{
+		// An unchanged choice is neither saved nor applied.
+		if (i != resulotion)
+		{
+			resulotion = i;
+			PlayerPrefs.SetInt("Resolution", resulotion);
+			SetResolution();
+		}
+	}
+
+	private void SetResolution()
+	{
+		float num = 0.85f;
+		// Option 0 scales to 75%, 2 to 95%, and any other to 85%. At 85%, 1920x1080 becomes
+		// 1632x918.
+		if (resulotion == 0)
+		{
+			num = 0.75f;
+		}
+		else if (resulotion == 2)
+		{
+			num = 0.95f;
+		}
+		Screen.SetResolution((int)(size.x * num), (int)(size.y * num), fullscreen: true);
+	}
+
+	public void ChangeQuality(int i)
+	{
+		if (i != quality)
+		{
+			quality = i;
+			PlayerPrefs.SetInt("Quality", quality);
+			SetQuality();
+		}
+	}
+
+	private void SetQuality()
+	{
+		QualitySettings.SetQualityLevel(quality);
+	}
+}
