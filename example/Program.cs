@@ -102,7 +102,7 @@ public static class Game
 	}
 
 	/// <summary>
-	/// Prints the screen: texts, sliders, images, the hero's and creatures' positions, and the
+	/// Prints the screen: texts, sliders, images, the hero's, creatures' and cameras' positions, and the
 	/// resolution and quality that were applied.
 	/// </summary>
 	private static void Look ()
@@ -118,7 +118,9 @@ public static class Game
 				Console.WriteLine (c.name + ": " + image.fillAmount.ToString ("0.##", CultureInfo.InvariantCulture));
 			else if (image && image.sprite)
 				Console.WriteLine (c.name + ": " + image.sprite.name);
-			else if (c is Player || c is Creature)
+			else if (c is Button && !((Button)c).interactable)
+				Console.WriteLine (c.name + ": not interactable");
+			else if (c is Player || c is Creature || c is Camera)
 				Console.WriteLine (c.name + " at " + c.transform.position);
 		}
 		Console.WriteLine ("Resolution " + Screen.appliedWidth + " x " + Screen.appliedHeight + ", quality " + QualitySettings.GetQualityLevel ());

@@ -111,9 +111,9 @@ public class MainMenu : MonoBehaviour {
 		case 1:
 			return "¡Reproducir Ahora!";
 		case 2:
-			return "Jogue Agora!";
-		case 3:
 			return "Играть Cейчас!";
+		case 3:
+			return "Jogue Agora!";
 		case 4:
 			return "今すぐプレー！";
 		case 5:
@@ -141,9 +141,9 @@ public class MainMenu : MonoBehaviour {
 		case 1:
 			return "Es tiempo de guerra...";
 		case 2:
-			return "É tempo de guerra...";
-		case 3:
 			return "Это военное время...";
+		case 3:
+			return "É tempo de guerra...";
 		case 4:
 			return "それは戦争の時です...";
 		case 5:

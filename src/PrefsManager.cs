@@ -152,10 +152,6 @@ public class PrefsManager : MonoBehaviour {
 		switch (i) {
 			//Health
 		case 0:
-			// The stat text uses the base 20 per point while real health uses the multiplier; e.g.
-			// 3 points show 160 but at level 10+ give (3+5)×22 = 176.
-			statTexts[0].text = ((upPrefValues[0] + 5) * 20).ToString();
-
 			// At level 30+ the multiplier is 24 and two skills unlock; from level 10 it is 22.
 			if (level > 29 && healthMultipler != 24) {
 				healthMultipler = 24;
@@ -166,6 +162,7 @@ public class PrefsManager : MonoBehaviour {
 			}
 
 			int health = (upPrefValues[0] + 5) * healthMultipler;
+			statTexts[0].text = health.ToString();
 			playerHealther.SetHealth(health, healthMultipler);
 			break;
 			//Damage

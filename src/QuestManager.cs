@@ -195,9 +195,6 @@ public class QuestManager : MonoBehaviour {
 		return obj;
 	}
 
-	/// <summary>
-	/// Index order here swaps Portuguese and Russian compared with MainMenu's notification texts.
-	/// </summary>
 	private string Completed () {
 		switch (language) {
 		case 0:

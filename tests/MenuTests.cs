@@ -43,8 +43,10 @@ public class MenuTests
 
 		Play.Run ("click Flag1");
 		Assert.Same (reminder, Assert.Single (NotificationManager.scheduled));
+		Play.Run ("click Flag2");
+		Assert.Equal ("Играть Cейчас!", Assert.Single (NotificationManager.scheduled).Message);
 		Play.Launch ();
-		Assert.Contains ("ExitText: Salir", Play.Run ("look"));
+		Assert.Contains ("ExitText: Выход", Play.Run ("look"));
 	}
 
 	[Fact]

@@ -21,6 +21,21 @@ public static class Play
 		return Printed (Game.Boot);
 	}
 
+	/// <summary>
+	/// A first launch with these prefs set, then Play, up to the game's first frames.
+	/// </summary>
+	public static void EnterGame (params (string key, int value)[] prefs)
+	{
+		Launch (fresh: true);
+		Array.ForEach (prefs, p => PlayerPrefs.SetInt (p.key, p.value));
+		Run ("click Play", "wait 0.5");
+	}
+
+	public static T Get<T> ()
+	{
+		return UnityEngine.Object.FindObjectsOfType<T> ()[0];
+	}
+
 	public static string Run (params string[] commands)
 	{
 		return Printed (() => Array.ForEach (commands, c => Game.Run (c)));

@@ -156,7 +156,7 @@ namespace UnityEngine
 
 		public override string ToString ()
 		{
-			return string.Format (CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
+			return string.Format (CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x + 0f, y + 0f, z + 0f);
 		}
 	}
 
