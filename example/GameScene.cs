@@ -109,7 +109,7 @@ public static class GameScene
 		quests.quests = new QuestManager.Quests[86];
 		for (int i = 0; i < 86; i++) {
 			QuestManager.Quests quest = quests.quests[i] = new QuestManager.Quests ();
-			if (i % 2 == 1) {
+			if (i % 2 == 0) {
 				quest.progressName = kinds[i / 2 % 3].Split ('|')[0];
 				quest.count = 1 + i / 20;
 				quest.questPosition = creatures.Where (c => c.name == quest.progressName).Select (c => c.transform.position).ToArray ();
@@ -117,7 +117,7 @@ public static class GameScene
 				quest.progressName = collectibles[i / 2 % 5].Split ('|')[0];
 				quest.count = 3;
 				quest.questObject = new GameObject (quest.progressName + " quest " + i);
-				Vector3 place = i == 0 ? right * -4f : new Vector3 (Mathf.Cos (i), 0f, Mathf.Sin (i)) * (10f + i % 7 * 3f);
+				Vector3 place = i == 1 ? right * -4f : new Vector3 (Mathf.Cos (i), 0f, Mathf.Sin (i)) * (10f + i % 7 * 3f);
 				quest.questPosition = new Vector3[3];
 				for (int j = 0; j < 3; j++) {
 					GameObject item = Parts.Make (quest.progressName, quest.questObject.transform, typeof (SphereCollider));

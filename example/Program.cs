@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public static class Game
@@ -28,18 +27,19 @@ public static class Game
 	}
 
 	/// <summary>
-	/// Registers the scenes and loads scene 0, up to its first frame.
+	/// A launch: the clock starts at 0, the scenes are registered and scene 0 is loaded, up to its
+	/// first frame.
 	/// </summary>
 	public static void Boot ()
 	{
 		quit = false;
 		ETCInput.axes.Clear ();
+		Engine.frameCount = 0;
 		UnityEngine.Random.InitState (1);
 		Engine.scenes.Clear ();
 		Engine.scenes.Add (MenuScene.Build);
 		Engine.scenes.Add (GameScene.Build);
-		SceneManager.LoadScene (0);
-		Engine.Frame ();
+		Engine.Load (0);
 		Engine.Frame ();
 	}
 

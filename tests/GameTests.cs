@@ -76,12 +76,12 @@ public class GameTests
 	[Fact]
 	public void XpFromAQuestRaisesTheLevelAndIsSaved ()
 	{
-		Play.EnterGame ();
+		Play.EnterGame (("QuestActive", 1));
 		string hud = Play.Run ("axis Horizontal -1", "wait 2", "axis Horizontal 0", "click MenuButton", "look");
 		Assert.Contains ("LevelText: 2", hud);
-		Assert.Contains ("ExperienceText: 220/1020", hud);
+		Assert.Contains ("ExperienceText: 695/1020", hud);
 		Assert.Contains ("PointText: Upgrade points: 2", hud);
-		Assert.Equal ((2, 220, 2), (PlayerPrefs.GetInt ("Level"), PlayerPrefs.GetInt ("CurrentExp"), PlayerPrefs.GetInt ("Upgrade")));
+		Assert.Equal ((2, 695, 2), (PlayerPrefs.GetInt ("Level"), PlayerPrefs.GetInt ("CurrentExp"), PlayerPrefs.GetInt ("Upgrade")));
 	}
 
 	[Fact]
@@ -103,24 +103,24 @@ public class GameTests
 	[Fact]
 	public void CollectingCountsTowardTheQuestUntilTheNextQuestIsShown ()
 	{
-		Play.EnterGame ();
+		Play.EnterGame (("QuestActive", 1));
 		Assert.Contains ("NotiState: New quest <color=#00ffffff>Diamond</color>", Play.Run ("wait 1", "look"));
 		Assert.Equal (3, Object.FindObjectsOfType<Transform> ().Count (t => t.name == "QuestMarker(Clone)"));
 		Assert.Contains ("QuestProgress: (2/3)", Play.Run ("axis Horizontal -1", "wait 1", "axis Horizontal 0", "look"));
 		string done = Play.Run ("axis Horizontal -1", "wait 1", "axis Horizontal 0", "look");
 		Assert.Contains ("NotiState: Quest completed!", done);
-		Assert.Contains ("QuestName: Wolf", done);
+		Assert.Contains ("QuestName: Deer", done);
 		Assert.Contains ("QuestProgress: (0/1)", done);
-		Assert.Contains ("QuestPrize: 950 XP", done);
-		Assert.False (GameObject.Find ("Diamond quest 0"));
-		Assert.Contains ("NotiState: New quest <color=#00ffffff>Wolf</color>", Play.Run ("wait 5", "look"));
-		Assert.Equal ((1, 0), (PlayerPrefs.GetInt ("QuestActive"), PlayerPrefs.GetInt ("QuestProgress")));
+		Assert.Contains ("QuestPrize: 1425 XP", done);
+		Assert.False (GameObject.Find ("Diamond quest 1"));
+		Assert.Contains ("NotiState: New quest <color=#00ffffff>Deer</color>", Play.Run ("wait 5", "look"));
+		Assert.Equal ((2, 0), (PlayerPrefs.GetInt ("QuestActive"), PlayerPrefs.GetInt ("QuestProgress")));
 	}
 
 	[Fact]
 	public void WalkingIntoACollectiblePlaysTheEffectCountsAndHidesIt ()
 	{
-		Play.EnterGame ();
+		Play.EnterGame (("QuestActive", 1));
 		Play.Run ("axis Horizontal -1", "wait 0.6", "axis Horizontal 0");
 		Assert.Equal (2, Object.FindObjectsOfType<Transform> ().Count (t => t.name == "Diamond"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("QuestProgress"));
@@ -131,11 +131,11 @@ public class GameTests
 	[Fact]
 	public void AfterTheLastQuestThereIsNoMore ()
 	{
-		Play.EnterGame (("QuestActive", 85), ("QuestProgress", 4));
+		Play.EnterGame (("QuestActive", 85), ("QuestProgress", 2));
 		QuestManager quests = Play.Get<QuestManager> ();
 		Play.Run ("wait 1");
-		quests.KilledEnemy ("Wolf");
-		quests.KilledEnemy ("Wolf");
+		quests.KilledEnemy ("Skull");
+		quests.KilledEnemy ("Skull");
 		string end = Play.Run ("wait 5", "look");
 		Assert.Contains ("NotiState: No more quest", end);
 		Assert.Contains ("NoMore: noMoreIcon", end);
@@ -171,7 +171,7 @@ public class GameTests
 	[Fact]
 	public void ASavedLanguageShowsInTheGameAndItsNamesStillCount ()
 	{
-		Play.EnterGame (("Language", 2));
+		Play.EnterGame (("Language", 2), ("QuestActive", 1));
 		string hud = Play.Run ("wait 1", "click MenuButton", "look");
 		foreach (string line in new[] { "PlayerName: Герой", "Tab0Text: Статы", "PointText: Точки обновления: 1", "QuestName: Алмаз",
 			"NotiState: Новый квест <color=#00ffffff>Алмаз</color>" })
