@@ -171,12 +171,13 @@ public class GameTests
 	[Fact]
 	public void ASavedLanguageShowsInTheGameAndItsNamesStillCount ()
 	{
-		Play.EnterGame (("Language", 2), ("QuestActive", 1));
+		Play.EnterGame (("Language", 2));
 		string hud = Play.Run ("wait 1", "click MenuButton", "look");
-		foreach (string line in new[] { "PlayerName: Герой", "Tab0Text: Статы", "PointText: Точки обновления: 1", "QuestName: Алмаз",
-			"NotiState: Новый квест <color=#00ffffff>Алмаз</color>" })
+		foreach (string line in new[] { "PlayerName: Герой", "Tab0Text: Статы", "PointText: Точки обновления: 1", "QuestName: Волк",
+			"NotiState: Новый квест <color=#00ffffff>Волк</color>" })
 			Assert.Contains (line, hud);
-		Assert.Contains (Object.FindObjectsOfType<Creature> (), c => c.name == "Волк");
+		Object.FindObjectsOfType<Creature> ().First (c => c.name == "Волк").GetComponent<CreatureHealther> ().GetDamage (GameObject.Find ("Player").transform, 1000f);
+		Assert.Contains ("QuestName: Алмаз", Play.Run ("look"));
 		Assert.Contains ("QuestProgress: (1/3)", Play.Run ("axis Horizontal -1", "wait 0.6", "look"));
 	}
 }
