@@ -194,7 +194,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public bool CompareTag (string t)
@@ -243,7 +243,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 eulerAngles {
-			get { return rotation.eulerAngles; }
 			set { rotation = Quaternion.Euler (value); }
 		}
 
