@@ -69,11 +69,6 @@ namespace UnityEngine
 		{
 			return new Vector2 (v.x, v.y);
 		}
-
-		public override string ToString ()
-		{
-			return string.Format (CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
-		}
 	}
 
 	public struct Vector3
@@ -132,11 +127,6 @@ namespace UnityEngine
 		public static Vector3 operator - (Vector3 a, Vector3 b)
 		{
 			return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z);
-		}
-
-		public static Vector3 operator - (Vector3 a)
-		{
-			return new Vector3 (-a.x, -a.y, -a.z);
 		}
 
 		public static Vector3 operator * (Vector3 a, float d)
