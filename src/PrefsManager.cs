@@ -156,7 +156,7 @@ public class PrefsManager : MonoBehaviour {
 			if (level > 29 && healthMultipler != 24) {
 				healthMultipler = 24;
 				skillLocks[0].SetActive(false); skillLocks[2].SetActive(false);
-			} else if (level > 9 && healthMultipler != 22) {
+			} else if (level > 9 && healthMultipler < 22) {
 				healthMultipler = 22;
 				skillLocks[0].SetActive(false);
 			}
@@ -171,7 +171,7 @@ public class PrefsManager : MonoBehaviour {
 			if (level > 39 && attackMultipler != 1.2f) {
 				attackMultipler = 1.2f;
 				skillLocks[1].SetActive(false); skillLocks[3].SetActive(false);
-			} else if (level > 19 && attackMultipler != 1.1f) {
+			} else if (level > 19 && attackMultipler < 1.1f) {
 				attackMultipler = 1.1f;
 				skillLocks[1].SetActive(false);
 			}

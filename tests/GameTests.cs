@@ -94,6 +94,9 @@ public class GameTests
 		Assert.Equal ((40, 100, 32), (PlayerPrefs.GetInt ("Level"), PlayerPrefs.GetInt ("CurrentExp"), PlayerPrefs.GetInt ("Upgrade")));
 		Assert.DoesNotContain ("SkillLock", Play.Run ("look"));
 		Assert.Contains ("HealthStat: 120", Play.Run ("look"));
+		string upgraded = Play.Run ("click Upgrade0", "click Upgrade1", "look");
+		Assert.Contains ("HealthStat: 144", upgraded);
+		Assert.Contains ("DamageStat: 16-19", upgraded);
 
 		Play.EnterGame (("Level", 99));
 		Play.Get<PrefsManager> ().GetExp (99 * 99 * 255);
