@@ -44,10 +44,10 @@ public class MainMenu : MonoBehaviour {
 			SetNotification();
 		}
 
-		// "Resolution" is stored with SetInt but read with GetFloat; the two PlayerPrefs types are
-		// separate, so this read returns 0 unless a float was saved under the same key.
-		float res = PlayerPrefs.GetFloat ("Resolution");
-		Screen.SetResolution ((int)(Screen.width * res), (int)(Screen.height * res), true);
+		// The saved choice 0, 1 or 2 scales the display's own size to 75, 85 or 95%, as
+		// ResolutionSetter does.
+		float res = 0.75f + PlayerPrefs.GetInt ("Resolution") * 0.1f;
+		Screen.SetResolution ((int)(Display.main.systemWidth * res), (int)(Display.main.systemHeight * res), true);
 		QualitySettings.SetQualityLevel (PlayerPrefs.GetInt ("Quality"));
 	}
 

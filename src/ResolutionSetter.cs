@@ -10,10 +10,10 @@ public class ResolutionSetter : MonoBehaviour
 
 	private void Start()
 	{
-		// The starting size is kept so each choice scales from it rather than from an already
-		// reduced size.
-		size.x = Screen.width;
-		size.y = Screen.height;
+		// The display's own size is kept so each choice, at every launch, scales from it rather than
+		// from an already reduced size.
+		size.x = Display.main.systemWidth;
+		size.y = Display.main.systemHeight;
 		// A missing key reads as 0, the lowest option.
 		resulotion = PlayerPrefs.GetInt("Resolution");
 		SetResolution();

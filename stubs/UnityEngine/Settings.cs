@@ -1,5 +1,5 @@
 // Stand-in for Unity's settings and services: PlayerPrefs kept in a file in the current folder,
-// Screen, QualitySettings, AudioListener, Debug and Application.
+// Screen, Display, QualitySettings, AudioListener, Debug and Application.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -111,6 +111,17 @@ namespace UnityEngine
 			appliedHeight = requestedHeight;
 			requestedWidth = -1;
 		}
+	}
+
+	/// <summary>
+	/// The display, whose size no SetResolution changes.
+	/// </summary>
+	public class Display
+	{
+		public static Display main { get; } = new Display ();
+
+		public int systemWidth { get { return Screen.width; } }
+		public int systemHeight { get { return Screen.height; } }
 	}
 
 	public static class QualitySettings
