@@ -14,7 +14,7 @@ public class DeathManager : MonoBehaviour
 	private List<GameObject> pool = new List<GameObject>();
 	private List<GameObject> splats = new List<GameObject> ();
 
-	void Awake ()
+	void Start ()
 	{
 		quester = GetComponent<QuestManager> ();
 		prefser = GetComponent<PrefsManager> ();
