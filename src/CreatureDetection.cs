@@ -25,8 +25,9 @@ public class CreatureDetection : MonoBehaviour
 
 	private void OnTriggerExit (Collider other)
 	{
-		// Exits are not filtered; removing a transform that was never added changes nothing.
-		creature.TargetExit (other.transform);
+		// Exits are filtered as entries are, so only a tracked target's exit retargets.
+		if (other.transform != transform.parent && ! other.CompareTag (kind)) 
+			creature.TargetExit (other.transform);
 
 		if (other.CompareTag ("Player"))
 			healther.PlayerExit ();

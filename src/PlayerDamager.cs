@@ -10,7 +10,7 @@ public class PlayerDamager : MonoBehaviour
 
 	private void OnTriggerEnter(Collider other)
 	{
-		if (!other.CompareTag("Player"))
+		if (!other.CompareTag("Player") && other.GetComponent<CreatureHealther>())
 		{
 			other.GetComponent<CreatureHealther>().GetDamage(player, RandomDamage());
 		}

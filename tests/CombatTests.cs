@@ -92,7 +92,8 @@ public class CombatTests
 		Assert.True (Health (deer) < full);
 
 		wolf = Approach ();
-		Play.Run ("wait 4");
+		for (int frame = 0; frame < 150 && HealthText == "100 / 100"; frame++)
+			Play.Run ("wait 0.03");
 		Assert.NotEqual ("100 / 100", HealthText);
 		Assert.Contains (Hero.GetComponent<AudioSource> ().played, c => c.name.StartsWith ("getHitSounds"));
 		Assert.True (GameObject.Find ("BloodSplat(Clone)"));
