@@ -13,6 +13,6 @@ public class DisableTimer : MonoBehaviour
 
 	private void DisableObject()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

@@ -8,6 +8,6 @@ public class Disabler : MonoBehaviour
 	/// </summary>
 	private void DisableObject()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

@@ -33,7 +33,7 @@ public class HudTween : MonoBehaviour
 	{
 		CheckDisable(true);
 		open = !open;
-		newPos = ((!open) ? closePos : openPos);
+		newPos = open ? openPos : closePos;
 		// Restarting the wait means only the latest toggle decides whether the panel hides.
 		StopCoroutine("GoToPos");
 		StartCoroutine("GoToPos");
@@ -55,7 +55,7 @@ public class HudTween : MonoBehaviour
 	{
 		if (!open)
 		{
-			base.gameObject.SetActive(b);
+			gameObject.SetActive(b);
 		}
 	}
 }

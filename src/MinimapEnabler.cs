@@ -12,7 +12,7 @@ public class MinimapEnabler : MonoBehaviour
 	private void OnDisable()
 	{
 		// Checks whether the camera was destroyed, since OnDisable also runs during teardown.
-		if ((bool)cam)
+		if (cam)
 		{
 			cam.SetActive(false);
 		}

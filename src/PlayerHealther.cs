@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public class PlayerHealther : MonoBehaviour
 {
@@ -10,9 +11,9 @@ public class PlayerHealther : MonoBehaviour
 
 	private float healthValue;
 
-	public UnityEngine.UI.Image healthSlider;
+	public Image healthSlider;
 
-	public UnityEngine.UI.Text healthText;
+	public Text healthText;
 
 	private DeathManager deathManager;
 
@@ -72,7 +73,7 @@ public class PlayerHealther : MonoBehaviour
 
 	public void AddHealth(float amount)
 	{
-		if (!(currentHealth <= 0f))
+		if (currentHealth > 0f)
 		{
 			currentHealth += amount;
 			if (currentHealth > health)
@@ -86,7 +87,7 @@ public class PlayerHealther : MonoBehaviour
 	public void GetDamage(float amount)
 	{
 		// Damage is ignored once health is zero, so the death steps below run only once.
-		if (!(currentHealth <= 0f))
+		if (currentHealth > 0f)
 		{
 			currentHealth -= amount;
 			if (currentHealth <= 0f)

@@ -190,7 +190,7 @@ public class QuestManager : MonoBehaviour {
 			if (!posPool [i].activeInHierarchy)
 				return posPool [i];
 		}
-		GameObject obj = (GameObject)Instantiate (posObject);
+		GameObject obj = Instantiate (posObject);
 		posPool.Add (obj);
 		return obj;
 	}

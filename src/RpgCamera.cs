@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class RpgCamera : MonoBehaviour
 {
-	public LayerMask collisionLayers = default(LayerMask);
+	public LayerMask collisionLayers;
 
 	private float minPos = 9f;
 
@@ -38,11 +38,11 @@ public class RpgCamera : MonoBehaviour
 
 	private float zoomSmoothing = 10f;
 
-	private Vector3 _currentOffset = default(Vector3);
+	private Vector3 _currentOffset;
 
-	private Quaternion _oldRotation = default(Quaternion);
+	private Quaternion _oldRotation;
 
-	private Vector2 _angle = default(Vector2);
+	private Vector2 _angle;
 
 	private Transform _t;
 
@@ -51,7 +51,7 @@ public class RpgCamera : MonoBehaviour
 	private void Start()
 	{
 		target = GameObject.FindGameObjectWithTag("Player").transform;
-		_t = base.transform;
+		_t = transform;
 		_oldDistance = distance;
 		_angle = originRotation;
 		_currentOffset = targetOffset;
@@ -105,11 +105,11 @@ public class RpgCamera : MonoBehaviour
 		_t.position = _focalPoint.position - quaternion2 * Vector3.forward * num;
 		_t.LookAt(_focalPoint.position, Vector3.up);
 		// The camera is never allowed below a world height of minPos.
-		if (base.transform.position.y < minPos)
+		if (transform.position.y < minPos)
 		{
-			Vector3 position = base.transform.position;
+			Vector3 position = transform.position;
 			position.y = minPos;
-			base.transform.position = position;
+			transform.position = position;
 		}
 	}
 

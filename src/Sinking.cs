@@ -12,12 +12,12 @@ public class Sinking : MonoBehaviour
 	private void DisableObject()
 	{
 		// Sinks 2 units a second, then after one second disables itself and its object.
-		base.enabled = false;
-		base.gameObject.SetActive(false);
+		enabled = false;
+		gameObject.SetActive(false);
 	}
 
 	private void Update()
 	{
-		base.transform.Translate(speed * Time.deltaTime);
+		transform.Translate(speed * Time.deltaTime);
 	}
 }
