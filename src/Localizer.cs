@@ -22,11 +22,11 @@ public class Localizer : MonoBehaviour
 	{
 		if (game)
 		{
-			int @int = PlayerPrefs.GetInt("Language");
+			int language = PlayerPrefs.GetInt("Language");
 			// Index 0 leaves the texts as authored, so only other languages overwrite them.
-			if (@int > 0)
+			if (language > 0)
 			{
-				SetTexts(@int);
+				SetTexts(language);
 			}
 			Object.Destroy(this);
 		}

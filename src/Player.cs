@@ -133,8 +133,7 @@ public class Player : MonoBehaviour {
 			Vector3 forward = mainCam.TransformDirection (Vector3.forward);
 			forward.y = 0;
 			Vector3 right = mainCam.TransformDirection (Vector3.right);
-			Vector3 targetDirection = input.x * right + input.y * forward; 
-			return targetDirection;
+			return input.x * right + input.y * forward;
 		}
 	}
 	

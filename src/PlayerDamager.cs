@@ -18,14 +18,14 @@ public class PlayerDamager : MonoBehaviour
 
 	private int RandomDamage()
 	{
-		float num = 1f;
+		float multiplier = 1f;
 		if (extraDamage.activeInHierarchy)
 		{
-			num = 2f;
+			multiplier = 2f;
 		}
 		// Rolls within 10% of the set damage and doubles it while extraDamage is active; 50 gives
 		// 45 to 55, or 90 to 110.
-		return (int)(Random.Range(damage * 0.9f, damage * 1.1f) * num);
+		return (int)(Random.Range(damage * 0.9f, damage * 1.1f) * multiplier);
 	}
 
 	public void SetDamage(float f)

@@ -118,10 +118,10 @@ public class QuestManager : MonoBehaviour {
 
 			// These five names are collectibles, localized as gather goals; all others as enemy
 			// names.
-			bool b = quest.progressName != "Diamond" && quest.progressName != "Heart" && quest.progressName != "Skull" && quest.progressName != "Star" && quest.progressName != "Treasure Chest";
+			bool enemy = quest.progressName != "Diamond" && quest.progressName != "Heart" && quest.progressName != "Skull" && quest.progressName != "Star" && quest.progressName != "Treasure Chest";
 			// Overwrites the serialized name, so kills are compared against the localized text
 			// from here on; KilledEnemy callers must pass matching names.
-			quest.progressName = b ? localizer.SetName (quest.progressName) : localizer.SetCollect (quest.progressName);
+			quest.progressName = enemy ? localizer.SetName (quest.progressName) : localizer.SetCollect (quest.progressName);
 		
 			for (int i = 0; i < quest.questPosition.Length; i++) {
 				SpawnPos(quest.questPosition[i]);

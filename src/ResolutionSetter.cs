@@ -34,18 +34,18 @@ public class ResolutionSetter : MonoBehaviour
 
 	private void SetResolution()
 	{
-		float num = 0.85f;
+		float scale = 0.85f;
 		// Option 0 scales to 75%, 2 to 95%, and any other to 85%. At 85%, 1920x1080 becomes
 		// 1632x918.
 		if (resulotion == 0)
 		{
-			num = 0.75f;
+			scale = 0.75f;
 		}
 		else if (resulotion == 2)
 		{
-			num = 0.95f;
+			scale = 0.95f;
 		}
-		Screen.SetResolution((int)(size.x * num), (int)(size.y * num), fullscreen: true);
+		Screen.SetResolution((int)(size.x * scale), (int)(size.y * scale), fullscreen: true);
 	}
 
 	public void ChangeQuality(int i)

@@ -56,26 +56,24 @@ public class RpgCamera : MonoBehaviour
 		_angle = originRotation;
 		_currentOffset = targetOffset;
 		CreateFocalPoint();
-		Quaternion quaternion = Quaternion.Euler(_angle.y, _angle.x, 0f);
+		Quaternion rotation = Quaternion.Euler(_angle.y, _angle.x, 0f);
 		// Places the camera on its starting orbit before the first LateUpdate.
-		_t.position = _focalPoint.position + targetOffset - quaternion * Vector3.forward * distance;
+		_t.position = _focalPoint.position + targetOffset - rotation * Vector3.forward * distance;
 		_t.LookAt(_focalPoint.position, Vector3.up);
-		_oldRotation = quaternion;
+		_oldRotation = rotation;
 	}
 
 	private void Update()
 	{
-		float b = 0f;
-		float b2 = 0f;
-		b2 = ETCInput.GetAxis(mouseHorizontalAxis) * rotationSensitivity.x;
-		b = ETCInput.GetAxis(mouseVerticalAxis) * rotationSensitivity.y;
-		_angle.x += b2;
+		float yaw = ETCInput.GetAxis(mouseHorizontalAxis) * rotationSensitivity.x;
+		float pitch = ETCInput.GetAxis(mouseVerticalAxis) * rotationSensitivity.y;
+		_angle.x += yaw;
 		// Pitch is clamped to minAngle..maxAngle, 0 to 80 by default. Yaw is only wrapped.
-		_angle.y = Mathf.Clamp(_angle.y - b, minAngle, maxAngle);
+		_angle.y = Mathf.Clamp(_angle.y - pitch, minAngle, maxAngle);
 		ClampAngle(ref _angle);
-		Vector3 vector = target.rotation * targetOffset;
+		Vector3 offset = target.rotation * targetOffset;
 		// The offset turns with the target gradually instead of snapping when it rotates.
-		_currentOffset = Vector3.Lerp(_currentOffset, vector, smoothOffsetSpeed * Time.deltaTime);
+		_currentOffset = Vector3.Lerp(_currentOffset, offset, smoothOffsetSpeed * Time.deltaTime);
 		_focalPoint.position = target.position + _currentOffset;
 	}
 
@@ -83,26 +81,26 @@ public class RpgCamera : MonoBehaviour
 	{
 		// With both sensitivities at 0.5, this gives 3.5.
 		rotationSmoothing = ((rotationSensitivity.x > rotationSensitivity.y) ? rotationSensitivity.x : rotationSensitivity.y) + 3f;
-		Quaternion quaternion = Quaternion.Euler(_angle.y, _angle.x, 0f);
-		Quaternion quaternion2 = Quaternion.Lerp(_oldRotation, quaternion, Time.deltaTime * rotationSmoothing);
-		_oldRotation = quaternion2;
-		float num = Mathf.Lerp(_oldDistance, distance, Time.deltaTime * zoomSmoothing);
+		Quaternion wantedRotation = Quaternion.Euler(_angle.y, _angle.x, 0f);
+		Quaternion rotation = Quaternion.Lerp(_oldRotation, wantedRotation, Time.deltaTime * rotationSmoothing);
+		_oldRotation = rotation;
+		float currentDistance = Mathf.Lerp(_oldDistance, distance, Time.deltaTime * zoomSmoothing);
 		// The probe reaches collisionBuffer past the wanted distance, so the camera stops short of
 		// surfaces.
-		Vector3 vector = _focalPoint.position - quaternion2 * Vector3.forward * (distance + collisionBuffer);
+		Vector3 probe = _focalPoint.position - rotation * Vector3.forward * (distance + collisionBuffer);
 		RaycastHit hitInfo;
-		if (Physics.Linecast(_focalPoint.position, vector, out hitInfo, collisionLayers))
+		if (Physics.Linecast(_focalPoint.position, probe, out hitInfo, collisionLayers))
 		{
 			// A hit 6 units away limits the distance to 4.
-			float num2 = Vector3.Distance(_focalPoint.position, hitInfo.point) - collisionBuffer;
-			if (num > num2)
+			float hitDistance = Vector3.Distance(_focalPoint.position, hitInfo.point) - collisionBuffer;
+			if (currentDistance > hitDistance)
 			{
-				num = num2;
+				currentDistance = hitDistance;
 			}
 		}
 		// Keeping the clamped value lets the camera ease back out once the obstacle clears.
-		_oldDistance = num;
-		_t.position = _focalPoint.position - quaternion2 * Vector3.forward * num;
+		_oldDistance = currentDistance;
+		_t.position = _focalPoint.position - rotation * Vector3.forward * currentDistance;
 		_t.LookAt(_focalPoint.position, Vector3.up);
 		// The camera is never allowed below a world height of minPos.
 		if (transform.position.y < minPos)
@@ -115,9 +113,9 @@ public class RpgCamera : MonoBehaviour
 
 	private void CreateFocalPoint()
 	{
-		GameObject gameObject = new GameObject();
-		gameObject.name = "_SRPGCfocalPoint";
-		_focalPoint = gameObject.transform;
+		GameObject focalPoint = new GameObject();
+		focalPoint.name = "_SRPGCfocalPoint";
+		_focalPoint = focalPoint.transform;
 		_focalPoint.position = target.position + target.rotation * targetOffset;
 	}
 
