@@ -42,13 +42,13 @@ public class DeathManager : MonoBehaviour
 			creatures [i].gameObject.SetActive ((Vector3.Distance (creatures [i].transform.position, player.position) < range) && creatures[i].alive);
 	}
 
-	public void CreatureDead (Transform t, bool killedPlayer, float h)
+	public void CreatureDead (Transform t, bool killedByPlayer, float h)
 	{
 		// The dying creature is notified too, but returns early because it is dead.
 		for (int i = 0; i < creatures.Length; i++) 
 			creatures [i].TargetDead (t);
 
-		if(killedPlayer)
+		if(killedByPlayer)
 		{
 			// The quest receives the possibly localized name.
 			quester.KilledEnemy (t.name);

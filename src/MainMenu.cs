@@ -77,9 +77,9 @@ public class MainMenu : MonoBehaviour {
 		{
 			Id = NotificationIdHandler.GetNotificationId(),
 			Delay = System.TimeSpan.FromHours(12),
-			Title = NotificationText1(),
-			Message = NotificationText2(),
-			Ticker = NotificationText1(),
+			Title = NotificationTitle(),
+			Message = NotificationMessage(),
+			Ticker = NotificationTitle(),
 			Sound = true,
 			Vibrate = true,
 			Vibration = new[] { 500, 500, 500, 500 },
@@ -104,7 +104,7 @@ public class MainMenu : MonoBehaviour {
 	/// Indices must match the order of the flags array and the Localizer; unknown values fall back
 	/// to English.
 	/// </summary>
-	private string NotificationText2(){
+	private string NotificationMessage(){
 		switch (language) {
 		case 0:
 			return "Play Now!";
@@ -134,7 +134,7 @@ public class MainMenu : MonoBehaviour {
 			return "Play Now!";
 		}
 	}
-	private string NotificationText1(){
+	private string NotificationTitle(){
 		switch (language) {
 		case 0:
 			return "It's War Time";
