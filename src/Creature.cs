@@ -271,12 +271,12 @@ public class Creature : MonoBehaviour
 		sphere.enabled = false;
 		// Timeline after death: sinking starts at 5s, alive turns false at 6s so DeathManager
 		// deactivates it, and alive turns true at 100s so it can reappear.
-		Invoke ("EnableSikning", 5f);
+		Invoke ("EnableSinking", 5f);
 		Invoke ("SetAlive", 6f);
 		Invoke ("ReSpawn", 100f);
 	}
 
-	private void EnableSikning ()
+	private void EnableSinking ()
 	{
 		sinking.enabled = true;
 	}

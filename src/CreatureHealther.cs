@@ -41,7 +41,7 @@ public class CreatureHealther : MonoBehaviour
 			// Only kills by a Player-tagged attacker count; the value passed is the maximum
 			// health.
 			deathManager.CreatureDead (transform, attacker.tag == "Player", health);
-			Invoke ("DisableEneryBar", 2f);
+			Invoke ("DisableEnergyBar", 2f);
 		}
 		else
 			creature.PlayHitSound ();
@@ -61,12 +61,12 @@ public class CreatureHealther : MonoBehaviour
 
 	public void PlayerExit ()
 	{
-		// A dead creature's bar stays up until the delayed DisableEneryBar runs.
+		// A dead creature's bar stays up until the delayed DisableEnergyBar runs.
 		if(currentHealth > 0)
-			DisableEneryBar ();
+			DisableEnergyBar ();
 	}
 
-	private void DisableEneryBar ()
+	private void DisableEnergyBar ()
 	{
 		if (energyBar)
 		{

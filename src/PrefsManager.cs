@@ -39,8 +39,8 @@ public class PrefsManager : MonoBehaviour {
 	public Slider soundSlider;
 
 	private DamageManager damager;
-	private int healthMultipler = 20;
-	private float attackMultipler = 1f;
+	private int healthMultiplier = 20;
+	private float attackMultiplier = 1f;
 	private Color xpColor = Color.green;
 	private Color healthColor = Color.red;
 	private AudioSource sounder;
@@ -153,31 +153,31 @@ public class PrefsManager : MonoBehaviour {
 			//Health
 		case 0:
 			// At level 30+ the multiplier is 24 and two skills unlock; from level 10 it is 22.
-			if (level > 29 && healthMultipler != 24) {
-				healthMultipler = 24;
+			if (level > 29 && healthMultiplier != 24) {
+				healthMultiplier = 24;
 				skillLocks[0].SetActive(false); skillLocks[2].SetActive(false);
-			} else if (level > 9 && healthMultipler < 22) {
-				healthMultipler = 22;
+			} else if (level > 9 && healthMultiplier < 22) {
+				healthMultiplier = 22;
 				skillLocks[0].SetActive(false);
 			}
 
-			int health = (upPrefValues[0] + 5) * healthMultipler;
+			int health = (upPrefValues[0] + 5) * healthMultiplier;
 			statTexts[0].text = health.ToString();
-			playerHealther.SetHealth(health, healthMultipler);
+			playerHealther.SetHealth(health, healthMultiplier);
 			break;
 			//Damage
 		case 1:
 			// At level 40+ damage ×1.2 and two skills unlock; from level 20 ×1.1.
-			if (level > 39 && attackMultipler != 1.2f) {
-				attackMultipler = 1.2f;
+			if (level > 39 && attackMultiplier != 1.2f) {
+				attackMultiplier = 1.2f;
 				skillLocks[1].SetActive(false); skillLocks[3].SetActive(false);
-			} else if (level > 19 && attackMultipler < 1.1f) {
-				attackMultipler = 1.1f;
+			} else if (level > 19 && attackMultiplier < 1.1f) {
+				attackMultiplier = 1.1f;
 				skillLocks[1].SetActive(false);
 			}
 
 			// E.g. 2 points at ×1.1: (2×5+10)×1.1 = 22, shown as 19-24 (±10%).
-			float damage = (upPrefValues[1] * 5 + 10) * attackMultipler;
+			float damage = (upPrefValues[1] * 5 + 10) * attackMultiplier;
 			statTexts[3].text = (int)(damage * 0.9f) + "-" + (int)(damage * 1.1f);
 
 			for (int j = 0; j < playerDamagers.Length; j++) {
